@@ -38,8 +38,6 @@ public class HUDscript : MonoBehaviour {
 		if(LevelCompleted)
 		{
 			CountTime += Time.deltaTime;
-			// CountTime starts at 100, so LevelComplete only waits if CountTime is reset to 0
-			// first.
 			if(CountTime > 3)
 			{
 				PlayerPrefs.SetInt("PlayerScore", playerScore);
@@ -52,6 +50,7 @@ public class HUDscript : MonoBehaviour {
 	{
 		LevelCompleted = true;
 		LoadLevel = pLoadLevel;
+		CountTime = 0;
 	}
 	
 }

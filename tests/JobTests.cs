@@ -10,6 +10,7 @@ public class JobTests {
 	public JobTests () {
 		Console.SetOut(output);
 		Input.axis = 0;
+		PlayerPrefs.SetInt("PlayerScore", 0);
 		Program.Begin();
 	}
 
@@ -91,6 +92,20 @@ public class JobTests {
 		Assert.Equal(600, player.jumpforce);
 		Program.Play("wait 2.1");
 		Assert.Equal(400, player.jumpforce);
+	}
+
+	[Fact]
+	public void GoalShowsTheImageAndLoadsTheNextLevelThreeSecondsLater () {
+		Level(1);
+		MoveTo("Goal");
+		Assert.Equal(1000, Score);
+		Assert.Contains("sound LevelCompleteSound", output.ToString());
+		Program.Play("wait 2.9");
+		Assert.Equal(1, Application.loadedLevel);
+		Assert.True(GameObject.Find("LevelComplete").GetComponent<SpriteRenderer>().enabled);
+		Program.Play("wait 0.2");
+		Assert.Equal(2, Application.loadedLevel);
+		Assert.Equal(1000, Score);
 	}
 
 	[Fact]
